@@ -9,7 +9,6 @@ public class CitizenBahevior : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// newPos is computed but never assigned to the transform, so the position is unchanged.
 		Vector2 newPos = new Vector2(transform.position.x, transform.position.y);
 		if (goingRight) {
 			newPos.x = newPos.x + 0.03f;
@@ -17,6 +16,7 @@ public class CitizenBahevior : MonoBehaviour {
 		else {
 			newPos.x = newPos.x - 0.03f;
 		}
+		transform.position = newPos;
 
 	}
 }
