@@ -62,10 +62,12 @@ namespace UnityEngine {
 		public static void Frame(float deltaTime){
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
+			StartNew();
 			Send("FixedUpdate");
 			foreach(GameObject obj in GameObject.scene.Where(obj => obj.activeSelf && obj.rigidbody2D != null)){
 				obj.transform.position += (Vector3)(obj.rigidbody2D.velocity * deltaTime);
 			}
+			StartNew();
 			Send("Update");
 			Send("OnRenderObject");
 			foreach(GameObject obj in toDestroy){ obj.destroyed = true; GameObject.scene.Remove(obj); }
@@ -81,11 +83,14 @@ namespace UnityEngine {
 			return script.enabled && script.gameObject.activeSelf;
 		}
 
-		// Starts each script that runs and has not started yet, then calls the message on those started.
-		private static void Send(string message){
+		// Start comes once, before a script's first update, also for a script enabled later.
+		private static void StartNew(){
 			foreach(MonoBehaviour script in Scripts()){
 				if(Runs(script) && !script.started){ script.started = true; script.Call("Start", null); }
 			}
+		}
+
+		private static void Send(string message){
 			foreach(MonoBehaviour script in Scripts()){
 				if(Runs(script) && script.started){ script.Call(message, null); }
 			}
