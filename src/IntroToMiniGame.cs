@@ -34,11 +34,11 @@ public class IntroToMiniGame : MonoBehaviour {
 		Camera.main.GetComponent<FollowPlayer>().Shake(totalDuration - delays[frames.Count - 2], camShakeIntensity);
 		player.GetComponent<PlayerController>().ignoreInput = true;
 		player.rigidbody2D.velocity = new Vector2(0, 0);
+		audio.Play();
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		audio.Play();
 		currentTime += Time.deltaTime;
 		totalTime += Time.deltaTime; 
 		totalTime = Mathf.Clamp(totalTime, 0.0f, totalDuration);
