@@ -5,10 +5,11 @@ public class CloudBehavior : MonoBehaviour {
 	public Vector2 vel;
 
 	void Start () {
-		// Caps only one axis: when x exceeds 2, y is left unchecked.
+		// Caps each axis at 2.
 		if (vel.x > 2.0f) {
 			vel = new Vector2(2.0f, vel.y);
-		} else if (vel.y > 2.0f) {
+		}
+		if (vel.y > 2.0f) {
 			vel = new Vector2(vel.x, 2.0f);
 		}
 	}
