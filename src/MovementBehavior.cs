@@ -46,10 +46,6 @@ public class MovementBehavior : MonoBehaviour
 	void OnCollisionEnter2D(Collision2D collision){
 		
 		if(collision.gameObject.name=="Pill"){
-			// newPos is computed but unused.
-			Vector3 newPos = new Vector3(collision.gameObject.transform.position.x,
-			                             collision.gameObject.transform.position.y+13,
-			                             -15);
 			Destroy(collision.gameObject);
 			// Touching the pill starts the exit sequence for every following frame.
 			exiting = true;
@@ -73,22 +69,22 @@ public class MovementBehavior : MonoBehaviour
 	{
 		Vector3 pos = transform.position;
 
-		TrailRenderer trendererC = GetComponent<TrailRenderer> ();
+		TrailRenderer trail = GetComponent<TrailRenderer> ();
 
-		trendererC.startWidth = 0.1f;
-		trendererC.endWidth = 5.0f;
+		trail.startWidth = 0.1f;
+		trail.endWidth = 5.0f;
 
 		// Grows the trail by 0.2 per frame while fading the named sprites in alongside; each of
 		// them must exist.
-		if(trendererC.time < 3) { 
-			GameObject.Find("JumpImages").GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, trendererC.time/3.0f);
-			GameObject.Find("PINKTOP").GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, trendererC.time/3.0f);
-			GameObject.Find("YELLOW").GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, trendererC.time/3.0f);
-			GameObject.Find("YellowLine").GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, trendererC.time/3.0f);
-			GameObject.Find("WhiteLine").GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, trendererC.time/3.0f);
+		if(trail.time < 3) { 
+			GameObject.Find("JumpImages").GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, trail.time/3.0f);
+			GameObject.Find("PINKTOP").GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, trail.time/3.0f);
+			GameObject.Find("YELLOW").GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, trail.time/3.0f);
+			GameObject.Find("YellowLine").GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, trail.time/3.0f);
+			GameObject.Find("WhiteLine").GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, trail.time/3.0f);
 			
 
-			trendererC.time += 0.2f;
+			trail.time += 0.2f;
 		} 
 		if (pos.y < 120) {
 			// Waits about 100 frames before turning and speeding up the climb by 0.02 per frame.
@@ -104,13 +100,13 @@ public class MovementBehavior : MonoBehaviour
 		} 
 		else
 		{
-			int nextLevel = Application.loadedLevel;
+			int level = Application.loadedLevel;
 			// Only scenes 0 and 2 load the next scene; elsewhere the player keeps climbing logic
 			// idle past 120.
-			if(nextLevel == 0){
+			if(level == 0){
 				PlayerBehavior.timer = 35f;
 				Application.LoadLevel(1);
-			}else if (nextLevel ==  2) {
+			}else if (level ==  2) {
 				PlayerBehavior.timer =25f;
 				Application.LoadLevel(3);
 				
