@@ -36,8 +36,8 @@ public class FrustrationBehaviour : MonoBehaviour {
 		currentTime += Time.deltaTime;
 		currentTime = Mathf.Clamp(currentTime, 0, duration);
 		
-		float cameraSize = Mathf.Lerp(StartSize, EndSize, currentTime/duration);
-		transform.localScale = new Vector3(cameraSize, cameraSize, 1.0f);
+		float size = Mathf.Lerp(StartSize, EndSize, currentTime/duration);
+		transform.localScale = new Vector3(size, size, 1.0f);
 		transform.position = Vector3.Lerp(originalPos, destinationPos, currentTime/duration);
 		transform.position += new Vector3 (deltaMove, 0, 0);
 		// Allowed horizontal range narrows toward the top waypoint as time passes.
