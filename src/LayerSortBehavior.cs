@@ -5,10 +5,10 @@ public class LayerSortBehavior : MonoBehaviour {
 	public int layer;
 	// Use this for initialization
 	void Start () {
-		ParticleSystem parent = GetComponent<ParticleSystem> (); 
+		ParticleSystem particles = GetComponent<ParticleSystem> (); 
 		// Requires a ParticleSystem on the same object; the public int is used as the sorting
 		// layer ID.
-		parent.renderer.sortingLayerID = layer;
+		particles.renderer.sortingLayerID = layer;
 	}
 	
 	// Update is called once per frame
