@@ -25,9 +25,9 @@ public class FollowPlayer : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (player != null) {
-			Transform TargetPos = player.transform;
+			Transform target = player.transform;
 
-			transform.position = Vector3.Lerp (transform.position, new Vector3 (TargetPos.position.x, TargetPos.position.y + Yoffset, transform.position.z), Time.deltaTime * smooth);
+			transform.position = Vector3.Lerp (transform.position, new Vector3 (target.position.x, target.position.y + Yoffset, transform.position.z), Time.deltaTime * smooth);
 		}
 		
 		// Runs after the follow step and overwrites it, so during a shake the camera jitters
